@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; adding it to an object changes nothing.
+/// </summary>
+public class BannerScript : MonoBehaviour {
+
+    
+	void Start () {
+        
+	}
+	
+	
+}

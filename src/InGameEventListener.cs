@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InGameEventListener : MonoBehaviour {
+
+	public InGameEventListener(){}
+}
