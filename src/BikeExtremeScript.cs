@@ -147,7 +147,7 @@ public class BikeExtremeScript : MonoBehaviour {
 		// when it returns.
 		if(GamePlayHUD.activeSelf
 		   && PauseButtonObj.activeSelf
-		   && PauseHUD.activeSelf){
+		   && !PauseHUD.activeSelf){
 			GamePlayHUD.GetComponent<GamePlayScript>().PauseHUDActive();
 		}
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CheckToFinish : MonoBehaviour {
+
+	public static bool LevelCompleteFlag;
+}
