@@ -90,42 +90,27 @@ public static class GameScene {
 		// The menus, each screen a child of UIRoot.
 		GameObject root = Obj("UIRoot");
 		BikeExtremeScript game = root.AddComponent<BikeExtremeScript>();
-		AudioSource music = root.AddComponent<AudioSource>();
-		GameObject menu = Obj("Menu", root);
-		GameObject strip = Obj("Level_Menu", root, false);
+		AudioSource music = game._AudioSource = root.AddComponent<AudioSource>();
+		game.GameManagerScriptRef = gameManager;
+		GameObject menu = game.Main_Menu = Obj("Menu", root);
+		GameObject strip = game.Level_Menu = Obj("Level_Menu", root, false);
 		// The shop comes before the world level screen, so with both up the back key closes the
 		// shop first.
-		GameObject shop = Obj("Shop", root, false);
-		GameObject worldLevel = Obj("WorldLevel", root, false);
-		GameObject options = Obj("Options", root, false);
-		GameObject highScore = Obj("HighScore", root, false);
-		GameObject google = Obj("GoogleServices", root, false);
-		GameObject background = Obj("Background", root);
-		GameObject gamePlay = Obj("GamePlay", root, false);
-		GameObject pauseButton = Obj("PauseButton", gamePlay);
+		GameObject shop = game.Shop_HUD = Obj("Shop", root, false);
+		GameObject worldLevel = game.WorldLevelHUD = Obj("WorldLevel", root, false);
+		GameObject options = game.Options_HUD = Obj("Options", root, false);
+		GameObject highScore = game.HighScore_HUD = Obj("HighScore", root, false);
+		game.Google_Service = Obj("GoogleServices", root, false);
+		game.Bg = Obj("Background", root);
+		GameObject gamePlay = game.GamePlayHUD = Obj("GamePlay", root, false);
+		game.PauseButtonObj = Obj("PauseButton", gamePlay);
 		GameObject hold = Obj("Hold", gamePlay, false);
-		GameObject pause = Obj("Pause", root, false);
+		GameObject pause = game.PauseHUD = Obj("Pause", root, false);
 		GameObject loading = Obj("Loading", root, false);
-		GameObject levelComplete = Obj("LevelComplete", root, false);
-		GameObject worldComplete = Obj("WorldComplete", root, false);
+		game.LevelComplete_HUD = Obj("LevelComplete", root, false);
+		game.WorldComplete_HUD = Obj("WorldComplete", root, false);
 		GameObject outOfCoins = Obj("OutOfCoins", root, false);
 		GameObject levelFail = Obj("LevelFail", root, false);
-
-		game.Main_Menu = menu;
-		game.Level_Menu = strip;
-		game.Options_HUD = options;
-		game.HighScore_HUD = highScore;
-		game.Google_Service = google;
-		game.Bg = background;
-		game.GamePlayHUD = gamePlay;
-		game.PauseButtonObj = pauseButton;
-		game.WorldLevelHUD = worldLevel;
-		game.PauseHUD = pause;
-		game.GameManagerScriptRef = gameManager;
-		game._AudioSource = music;
-		game.LevelComplete_HUD = levelComplete;
-		game.WorldComplete_HUD = worldComplete;
-		game.Shop_HUD = shop;
 		game.messageLabel = Label("Message", root);
 		highScore.AddComponent<HighScoreScript>().MenuHUD = menu;
 
