@@ -7,7 +7,7 @@ public class CountRotations : MonoBehaviour {
 	
 	public float nrOfRotations {
 		get {
-			return totalRotation;
+			return totalRotation / 360;
 		}
 	}
 	void Start () {

@@ -146,7 +146,7 @@ public class ShopScript : MonoBehaviour {
 			System.TimeSpan ts = (now-dateTime);
 			print("Hours since first launch:"+ts.Hours);
 			NGUIDebug.Log(ts.Hours.ToString() + "Hours");
-			if(ts.Hours > -1)
+			if(ts.Days > 0)
 			{
 				TryInvite();
 			}

@@ -231,6 +231,7 @@ public class JobTests : SceneTest {
 		Tap("Shop", "OnFbLogin");
 		Assert.NotEqual("", PlayerPrefs.GetString("LaunchDate"));
 		Assert.Contains("Facebook: logged in\nFacebook: app invite https://fb.me/APP_LINK_ID", Output);
+		PlayerPrefs.SetString("LaunchDate", System.DateTime.Now.AddDays(-1).ToString());
 		Tap("Shop", "OnFbLogin");
 		Assert.Contains("Facebook: app request \"Hill Climber\"", Output);
 	}
@@ -305,11 +306,11 @@ public class JobTests : SceneTest {
 			bike.localRotation = Quaternion.Euler(0, 0, -10 * i);
 			Frame();
 		}
-		Assert.Equal(-360, count.nrOfRotations, 1);
+		Assert.Equal(-1, count.nrOfRotations, 3);
 		count.Reset();
 		bike.localRotation = Quaternion.Euler(0, 0, 20);
 		Frame();
-		Assert.Equal(20, count.nrOfRotations, 1);
+		Assert.Equal(20 / 360f, count.nrOfRotations, 3);
 	}
 
 	static Mesh Combined(Transform scenery, string material) {
