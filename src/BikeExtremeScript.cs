@@ -116,7 +116,7 @@ public class BikeExtremeScript : MonoBehaviour {
 	{
 		
 		if(Application.internetReachability != NetworkReachability.NotReachable) {
-			Application.OpenURL("market://search?q=pub:BrineDor");
+			Application.OpenURL(GameConstants.More_APP_Link);
 			
 		} else {		
 			EtceteraAndroid.showToast ("Active internet not found!", true);			
@@ -127,7 +127,7 @@ public class BikeExtremeScript : MonoBehaviour {
 	{
 		
 		if(Application.internetReachability != NetworkReachability.NotReachable) {
-			Application.OpenURL("market://details?id="+"com.offroadbike.legends");
+			Application.OpenURL(GameConstants.Rate_APP_Link);
 			
 		} else {		
 			EtceteraAndroid.showToast ("Active internet not found!", true);			

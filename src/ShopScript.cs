@@ -93,32 +93,32 @@ public class ShopScript : MonoBehaviour {
 	void OnPurchaseProduct_A() //selecting product to purchase
 	{
 		Debug.Log ("OnPurchaseProduct_A");
-		GoogleIAB.purchaseProduct ("tinycoinspack");
+		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_A);
 		coinLabel.text = scrMgr.coinOwned + "";
 	}	
 	void OnPurchaseProduct_B()
 	{
 		Debug.Log ("OnPurchaseProduct_B");
-		GoogleIAB.purchaseProduct ("smallcoinspack");
+		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_B);
 		coinLabel.text = scrMgr.coinOwned + "";
 	}	
 	void OnPurchaseProduct_C()
 	{
 		Debug.Log ("OnPurchaseProduct_C");
-		GoogleIAB.purchaseProduct ("normalcoinspack");
+		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_C);
 		coinLabel.text = scrMgr.coinOwned + "";
 	}
 	void OnPurchaseProduct_D()
 	{
 		Debug.Log ("OnPurchaseProduct_D");
-		GoogleIAB.purchaseProduct ("largecoinspack");
+		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_D);
 		coinLabel.text = scrMgr.coinOwned + "";
 	}
 
 	void OnPurchaseProduct_E()
 	{
 		Debug.Log ("OnPurchaseProduct_E");
-		GoogleIAB.purchaseProduct ("android.test.purchased");
+		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_E);
 		coinLabel.text = scrMgr.coinOwned + "";
 	}
 	void OnPurchaseProduct_F()
@@ -197,7 +197,7 @@ public class ShopScript : MonoBehaviour {
 		{		
 			Application.OpenURL("https://www.facebook.com/example-game-page/?fref=ts");
 			// The coins are added when the page is opened, e.g. 250 owned becomes 1250.
-			int value = scrMgr.coinOwned + 1000;
+			int value = scrMgr.coinOwned + GameConstants.likeReward_FB;
 			scrMgr.coinOwned = value;
 			coinLabel.text = value + "";
 			// The level screen's coin label is refreshed only while it is active and enabled.
