@@ -163,8 +163,7 @@ public class ShopScript : MonoBehaviour {
 			if(FB.IsLoggedIn)
 			{
 				// Only the message is set. Handle logs "success" for any result.
-				FacebookDelegate<IAppRequestResult> callback = new FacebookDelegate<IAppRequestResult>(Handle);
-				FB.AppRequest("Hill Climber",null,null,null,null,string.Empty,string.Empty,callback);
+				FB.AppRequest("Hill Climber",null,null,null,null,string.Empty,string.Empty,Handle);
 			}
 			else
 			{
@@ -181,9 +180,7 @@ public class ShopScript : MonoBehaviour {
 	}
 	void Invitefriends()
 	{
-		FacebookDelegate<IAppInviteResult> callback = new FacebookDelegate<IAppInviteResult>(Handle);
-
-		FB.Mobile.AppInvite(new System.Uri("https://fb.me/APP_LINK_ID"), null, callback);
+		FB.Mobile.AppInvite(new System.Uri("https://fb.me/APP_LINK_ID"), null, Handle);
 	}
 	void LikefacebookPage()
 	{
