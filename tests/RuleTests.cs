@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules and error paths that the jobs rest on.
+// The rules and error paths that the game rests on.
 public class RuleTests : SceneTest {
 
 	static readonly string[] Worlds = { "Jungle", "Snow", "Desert", "Volcano", "Beach", "City", "Rugged" };

@@ -4,8 +4,8 @@ using Prime31;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md, in its order.
-public class JobTests : SceneTest {
+// One test for each thing the player does, in the order of a session.
+public class SessionTests : SceneTest {
 
 	[Theory]
 	[InlineData("Play_Menu_Click", "Level_Menu")]
