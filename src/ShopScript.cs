@@ -93,32 +93,32 @@ public class ShopScript : MonoBehaviour {
 	void OnPurchaseProduct_A() //selecting product to purchase
 	{
 		Debug.Log ("OnPurchaseProduct_A");
-		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_A);
+		GoogleIAB.purchaseProduct ("tinycoinspack");
 		coinLabel.text = scrMgr.coinOwned + "";
 	}	
 	void OnPurchaseProduct_B()
 	{
 		Debug.Log ("OnPurchaseProduct_B");
-		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_B);
+		GoogleIAB.purchaseProduct ("smallcoinspack");
 		coinLabel.text = scrMgr.coinOwned + "";
 	}	
 	void OnPurchaseProduct_C()
 	{
 		Debug.Log ("OnPurchaseProduct_C");
-		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_C);
+		GoogleIAB.purchaseProduct ("normalcoinspack");
 		coinLabel.text = scrMgr.coinOwned + "";
 	}
 	void OnPurchaseProduct_D()
 	{
 		Debug.Log ("OnPurchaseProduct_D");
-		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_D);
+		GoogleIAB.purchaseProduct ("largecoinspack");
 		coinLabel.text = scrMgr.coinOwned + "";
 	}
 
 	void OnPurchaseProduct_E()
 	{
 		Debug.Log ("OnPurchaseProduct_E");
-		GoogleIAB.purchaseProduct (GameConstants.IAP_PACKOFCOINS_E);
+		GoogleIAB.purchaseProduct ("android.test.purchased");
 		coinLabel.text = scrMgr.coinOwned + "";
 	}
 	void OnPurchaseProduct_F()
